@@ -55,8 +55,10 @@ public static class Scenes
 		}
 
 		Texture2D[] skins = Textures("football", 3);
-		arrow_football ball_next = Button<arrow_football>("ball_next", 300, 300);
+		// Back first: its Start hides it, and a Start that Next's had hidden it from would run when it
+		// is next shown, going back to the first ball.
 		arrow_football ball_back = Button<arrow_football>("ball_back", 100, 300);
+		arrow_football ball_next = Button<arrow_football>("ball_next", 300, 300);
 		ball_back.btn = Arrows.Back;
 		foreach (arrow_football arrow in new[] { ball_next, ball_back })
 		{
