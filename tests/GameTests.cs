@@ -60,7 +60,7 @@ public class GameTests
 		Assert.Contains("ad: interstitial shown", printed);
 		Assert.Equal("playgame", Engine.scene);
 		Run("load Mainmenu", "key escape");
-		Assert.Contains("loaded Mainmenu", printed.GetRange(printed.Count - 4, 4));
+		Assert.Equal(2, printed.FindAll(line => line == "loaded Mainmenu").Count);
 	}
 
 	[Fact]
@@ -162,6 +162,7 @@ public class GameTests
 	public void NoBonusOnLevelFour()
 	{
 		Run("load playgame", "pref currentlevel 4", "trigger Ring football", "wait 1");
+		Assert.DoesNotContain(printed, line => line.StartsWith("exception"));
 		Assert.Null(Get("bonus+2(Clone)"));
 		Assert.Equal(0, TouchBall.score);
 	}
@@ -239,7 +240,10 @@ public class GameTests
 	[Fact]
 	public void LockedLevelButtonDoesNothing()
 	{
-		Run("load levels", "click level2");
+		Run("load levels");
+		Assert.False(Get("lock1").active);
+		Assert.True(Get("lock2").active);
+		Run("click level2");
 		Assert.Equal("levels", Engine.scene);
 		Assert.False(Get("loading_window").active);
 	}
