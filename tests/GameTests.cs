@@ -60,7 +60,7 @@ public class GameTests
 		Assert.Contains("ad: interstitial shown", printed);
 		Assert.Equal("playgame", Engine.scene);
 		Run("load Mainmenu", "key escape");
-		Assert.Equal(2, printed.FindAll(line => line == "loaded Mainmenu").Count);
+		Assert.Equal(3, printed.FindAll(line => line == "loaded Mainmenu").Count);
 	}
 
 	[Fact]
