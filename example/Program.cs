@@ -53,9 +53,9 @@ public static class Commands
 					});
 					break;
 				case "touch":
+					TouchPhase phase = words[1] == "began" ? TouchPhase.Began : words[1] == "ended" ? TouchPhase.Ended : throw new FormatException();
 					string touched = string.Join(" ", words.Skip(2));
 					Rect inset = Named(touched).GetComponent<GUITexture>()?.pixelInset ?? throw new KeyNotFoundException(touched + " has no GUITexture");
-					TouchPhase phase = words[1] == "began" ? TouchPhase.Began : words[1] == "ended" ? TouchPhase.Ended : throw new FormatException();
 					Input.touches = new[] { new Touch { phase = phase, position = new Vector2(inset.x + inset.width / 2, inset.y + inset.height / 2) } };
 					Engine.Step();
 					break;

@@ -195,7 +195,6 @@ namespace UnityEngine
 		OSXPlayer,
 		WindowsPlayer,
 		IPhonePlayer,
-		Android,
 		LinuxPlayer,
 	}
 
@@ -241,10 +240,7 @@ namespace UnityEngine
 	public enum TouchPhase
 	{
 		Began,
-		Moved,
-		Stationary,
 		Ended,
-		Canceled,
 	}
 
 	public struct Touch

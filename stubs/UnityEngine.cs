@@ -113,11 +113,7 @@ namespace UnityEngine
 
 		public Transform transform => gameObject.transform;
 
-		public new string name
-		{
-			get { return gameObject.name; }
-			set { gameObject.name = value; }
-		}
+		public new string name => gameObject.name;
 
 		public string tag => gameObject.tag;
 
@@ -137,11 +133,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Behaviour : Component
-	{
-	}
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 		internal bool started;
 
@@ -153,7 +145,6 @@ namespace UnityEngine
 
 	public enum Space
 	{
-		World,
 		Self,
 	}
 
@@ -211,7 +202,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class GUITexture : Behaviour
+	public class GUITexture : Component
 	{
 		public Texture texture;
 
@@ -224,12 +215,12 @@ namespace UnityEngine
 		}
 	}
 
-	public class GUIText : Behaviour
+	public class GUIText : Component
 	{
 		public string text = "";
 	}
 
-	public class AudioSource : Behaviour
+	public class AudioSource : Component
 	{
 		public void Play()
 		{
@@ -238,7 +229,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Clips are blank placeholders, so a clip has ended by the frame after it was played.</summary>
-	public class Animation : Behaviour
+	public class Animation : Component
 	{
 		string clip;
 
@@ -292,7 +283,7 @@ namespace UnityEngine
 		public Collider collider;
 	}
 
-	public class Camera : Behaviour
+	public class Camera : Component
 	{
 		public static Camera main
 		{
