@@ -78,6 +78,8 @@ public static class Scenes
 		arrow back = Button<arrow>("back", 0, 300);
 		back.btn = Arrow.Back;
 		GUITexture page = Picture("page", "page1", 250, 450);
+		Texture2D[] pages = Textures("page", 5);
+		Texture2D[] star_textures = { Texture("stars0"), Texture("stars1"), Texture("stars2"), Texture("stars3") };
 		GUITexture[] stars = new GUITexture[16];
 		GUIText[] numbers = new GUIText[16];
 		GameObject[] locks = new GameObject[16];
@@ -106,9 +108,9 @@ public static class Scenes
 			arrow.selectr_texture = Texture(arrow.name + "_selected");
 			arrow.audio_source = click;
 			arrow.Portion_gui = page;
-			arrow.portion_Texture = Textures("page", 5);
+			arrow.portion_Texture = pages;
 			arrow.star_gui = stars;
-			arrow.star_Texture = new[] { Texture("stars0"), Texture("stars1"), Texture("stars2"), Texture("stars3") };
+			arrow.star_Texture = star_textures;
 			arrow.levelno_gui = numbers;
 			arrow.lock_ = locks;
 			arrow._level_window = level_window;
