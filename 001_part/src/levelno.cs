@@ -51,12 +51,12 @@ public class levelno : UnityEngine.MonoBehaviour
 				while (j < UnityEngine.Input.touchCount)
 				{
 					UnityEngine.Touch k = UnityEngine.Input.GetTouch(j);
-					if (k.phase == UnityEngine.TouchPhase.Began && this.guiTexture.HitTest(k.position) && level_no <= total_level_unlock)
+					if (k.phase == UnityEngine.TouchPhase.Began && this.guiTexture.HitTest(k.position) && this.g + arrow.portion_no * 16 <= total_level_unlock)
 					{
 						this.btn_gui.texture = this.selectr_texture;
 						this.play_btn_sound();
 					}
-					if (k.phase == UnityEngine.TouchPhase.Ended && level_no <= total_level_unlock)
+					if (k.phase == UnityEngine.TouchPhase.Ended && this.g + arrow.portion_no * 16 <= total_level_unlock)
 					{
 						if (this.guiTexture.HitTest(k.position))
 						{
