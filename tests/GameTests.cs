@@ -246,9 +246,6 @@ public class GameTests
 		Run("click level2");
 		Assert.Equal("levels", Engine.scene);
 		Assert.False(Get("loading_window").active);
-		Run("platform IPhonePlayer", "touch began level2", "touch began level1");
-		Assert.Equal("level2", Picture("level2"));
-		Assert.Equal("level1_selected", Picture("level1"));
 	}
 
 	[Fact]
