@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Each job loads its scene as the example does and drives it with the example's commands.</summary>
+/// <summary>Each test loads its scene as the example does and drives it with the example's commands.</summary>
 public class GameTests
 {
 	static readonly RuntimePlatform hostPlatform = Application.platform;
