@@ -14,7 +14,7 @@ public class StartGame : UnityEngine.MonoBehaviour
 		if (UnityEngine.PlayerPrefs.GetInt("currentlevel") < 1)
 		{
 			UnityEngine.Vector3 gravity = UnityEngine.Physics.gravity;
-			gravity.y = (System.Single)0;
+			gravity.y = 0;
 			// Physics.gravity is global and survives scene loads, so both branches set it.
 			UnityEngine.Physics.gravity = gravity;
 			this.gameObject.active = true;
@@ -22,7 +22,7 @@ public class StartGame : UnityEngine.MonoBehaviour
 		else
 		{
 			UnityEngine.Vector3 gravity = UnityEngine.Physics.gravity;
-			gravity.y = (System.Single)(-25);
+			gravity.y = -25;
 			UnityEngine.Physics.gravity = gravity;
 			this.gameObject.active = false;
 		}
@@ -35,11 +35,11 @@ public class StartGame : UnityEngine.MonoBehaviour
 	public virtual  void  OnMouseUp()
 	{
 		UnityEngine.Vector3 gravity = UnityEngine.Physics.gravity;
-		gravity.y = (System.Single)(-25);
+		gravity.y = -25;
 		UnityEngine.Physics.gravity = gravity;
 		this.gameObject.active = false;
 		// The small push wakes the ball so the new gravity acts on it.
-		this.football.AddForce(UnityEngine.Vector3.down * (float)1);
+		this.football.AddForce(UnityEngine.Vector3.down * 1);
 	}
 
 	public virtual  void  Main()

@@ -81,13 +81,13 @@ public class arrow : UnityEngine.MonoBehaviour
 				// Example: with 16 slots on page 2, slot 0 shows 33. levelno computes g +
 				// portion_no * 16, so the two agree only with 16 slots. star_gui and lock_ need at
 				// least as many entries as levelno_gui.
-				this.levelno_gui[j].text = (RuntimeServices.op_Addition(string.Empty, ((System.Int32)((System.Int32)(j + 1) + (System.Int32)(portion_no * this.levelno_gui.Length))) as object) as String);
+				this.levelno_gui[j].text = RuntimeServices.op_Addition(string.Empty, j + 1 + portion_no * this.levelno_gui.Length);
 				// The stored star count indexes star_Texture, so it must stay below
 				// star_Texture.Length; a missing key reads as 0.
-				this.star_gui[j].texture = (this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", ((System.Int32)((System.Int32)(j + 1) + (System.Int32)(portion_no * this.levelno_gui.Length))) as object) as String)] as UnityEngine.Texture);
+				this.star_gui[j].texture = this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", j + 1 + portion_no * this.levelno_gui.Length))];
 				// Compares the zero-based index, so level n is open when n <= total_level_unlock.
 				// With a count of 1 only level 1 is open.
-				if ((System.Int32)(portion_no * this.levelno_gui.Length + j) >= total_level_unlock)
+				if (portion_no * this.levelno_gui.Length + j >= total_level_unlock)
 				{
 					this.lock_[j].active = true;
 					this.levelno_gui[j].gameObject.active = false;
@@ -159,9 +159,9 @@ public class arrow : UnityEngine.MonoBehaviour
 				this.abc = 0;
 				while (this.abc < this.levelno_gui.Length)
 				{
-					this.levelno_gui[this.abc].text = (RuntimeServices.op_Addition(string.Empty, ((System.Int32)((System.Int32)(this.abc + 1) + (System.Int32)(portion_no * this.levelno_gui.Length))) as object) as String);
-					this.star_gui[this.abc].texture = (this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", ((System.Int32)((System.Int32)(this.abc + 1) + (System.Int32)(portion_no * this.levelno_gui.Length))) as object) as String)] as UnityEngine.Texture);
-					if ((System.Int32)(portion_no * this.levelno_gui.Length + this.abc) >= total_level_unlock)
+					this.levelno_gui[this.abc].text = RuntimeServices.op_Addition(string.Empty, this.abc + 1 + portion_no * this.levelno_gui.Length);
+					this.star_gui[this.abc].texture = this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", this.abc + 1 + portion_no * this.levelno_gui.Length))];
+					if (portion_no * this.levelno_gui.Length + this.abc >= total_level_unlock)
 					{
 						this.lock_[this.abc].active = true;
 						this.levelno_gui[this.abc].gameObject.active = false;
@@ -193,9 +193,9 @@ public class arrow : UnityEngine.MonoBehaviour
 				this.abc = 0;
 				while (this.abc < this.levelno_gui.Length)
 				{
-					this.levelno_gui[this.abc].text = (RuntimeServices.op_Addition(string.Empty, ((System.Int32)((System.Int32)(this.abc + 1) + (System.Int32)(portion_no * this.levelno_gui.Length))) as object) as String);
-					this.star_gui[this.abc].texture = (this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", ((System.Int32)((System.Int32)(this.abc + 1) + (System.Int32)(portion_no * this.levelno_gui.Length))) as object) as String)] as UnityEngine.Texture);
-					if ((System.Int32)(portion_no * this.levelno_gui.Length + this.abc) >= total_level_unlock)
+					this.levelno_gui[this.abc].text = RuntimeServices.op_Addition(string.Empty, this.abc + 1 + portion_no * this.levelno_gui.Length);
+					this.star_gui[this.abc].texture = this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", this.abc + 1 + portion_no * this.levelno_gui.Length))];
+					if (portion_no * this.levelno_gui.Length + this.abc >= total_level_unlock)
 					{
 						this.lock_[this.abc].active = true;
 						this.levelno_gui[this.abc].gameObject.active = false;
@@ -260,13 +260,13 @@ public class arrow : UnityEngine.MonoBehaviour
 				{
 					portion_no++;
 				}
-				this.Portion_gui.texture = (this.portion_Texture[portion_no] as UnityEngine.Texture);
+				this.Portion_gui.texture = this.portion_Texture[portion_no];
 				this.abc = 0;
 				while (this.abc < this.levelno_gui.Length)
 				{
-					this.levelno_gui[this.abc].text = (RuntimeServices.op_Addition(string.Empty, ((System.Int32)((System.Int32)(this.abc + 1) + (System.Int32)(portion_no * this.levelno_gui.Length))) as object) as String);
-					this.star_gui[this.abc].texture = (this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", ((System.Int32)((System.Int32)(this.abc + 1) + (System.Int32)(portion_no * this.levelno_gui.Length))) as object) as String)] as UnityEngine.Texture);
-					if ((System.Int32)(portion_no * this.levelno_gui.Length + this.abc) >= total_level_unlock)
+					this.levelno_gui[this.abc].text = RuntimeServices.op_Addition(string.Empty, this.abc + 1 + portion_no * this.levelno_gui.Length);
+					this.star_gui[this.abc].texture = this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", this.abc + 1 + portion_no * this.levelno_gui.Length))];
+					if (portion_no * this.levelno_gui.Length + this.abc >= total_level_unlock)
 					{
 						this.lock_[this.abc].active = true;
 						this.levelno_gui[this.abc].gameObject.active = false;
@@ -290,13 +290,13 @@ public class arrow : UnityEngine.MonoBehaviour
 				{
 					portion_no--;
 				}
-				this.Portion_gui.texture = (this.portion_Texture[portion_no] as UnityEngine.Texture);
+				this.Portion_gui.texture = this.portion_Texture[portion_no];
 				this.abc = 0;
 				while (this.abc < this.levelno_gui.Length)
 				{
-					this.levelno_gui[this.abc].text = (RuntimeServices.op_Addition(string.Empty, ((System.Int32)((System.Int32)(this.abc + 1) + (System.Int32)(portion_no * this.levelno_gui.Length))) as object) as String);
-					this.star_gui[this.abc].texture = (this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", ((System.Int32)((System.Int32)(this.abc + 1) + (System.Int32)(portion_no * this.levelno_gui.Length))) as object) as String)] as UnityEngine.Texture);
-					if ((System.Int32)(portion_no * this.levelno_gui.Length + this.abc) >= total_level_unlock)
+					this.levelno_gui[this.abc].text = RuntimeServices.op_Addition(string.Empty, this.abc + 1 + portion_no * this.levelno_gui.Length);
+					this.star_gui[this.abc].texture = this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", this.abc + 1 + portion_no * this.levelno_gui.Length))];
+					if (portion_no * this.levelno_gui.Length + this.abc >= total_level_unlock)
 					{
 						this.lock_[this.abc].active = true;
 						this.levelno_gui[this.abc].gameObject.active = false;
@@ -319,7 +319,7 @@ public class arrow : UnityEngine.MonoBehaviour
 
 	public virtual  System.Boolean IsMobile()
 	{
-		return (System.Boolean)(UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer);
+		return UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer;
 	}
 
 	public virtual  void  Main()

@@ -48,7 +48,7 @@ public class arrow_football : UnityEngine.MonoBehaviour
 		portion_no = 0;
 		this.gui_back.active = false;
 		UnityEngine.PlayerPrefs.SetInt("currentfootball", portion_no);
-		this.football_material.mainTexture = (this.football_texture[portion_no] as UnityEngine.Texture);
+		this.football_material.mainTexture = this.football_texture[portion_no];
 	}
 
 	public virtual  void  play_btn_sound()
@@ -137,7 +137,7 @@ public class arrow_football : UnityEngine.MonoBehaviour
 		// Saved on every press, even at either end.
 		UnityEngine.PlayerPrefs.SetInt("currentfootball", portion_no);
 		// football_material is a shared asset, so every object using it changes texture.
-		this.football_material.mainTexture = (this.football_texture[portion_no] as UnityEngine.Texture);
+		this.football_material.mainTexture = this.football_texture[portion_no];
 		// With a single texture, index 0 is also the last; the first branch wins, so Next stays
 		// shown.
 		if (portion_no == 0)
@@ -159,7 +159,7 @@ public class arrow_football : UnityEngine.MonoBehaviour
 
 	public virtual  System.Boolean IsMobile()
 	{
-		return (System.Boolean)(UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer);
+		return UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer;
 	}
 
 	public virtual  void  Main()

@@ -57,10 +57,10 @@ public class arrow_levelselection : UnityEngine.MonoBehaviour
 		// portion_no to 0.
 		yield return new UnityEngine.WaitForSeconds(0.1F);
 		UnityEngine.PlayerPrefs.SetInt("currentlevel", portion_no);
-		this.gui_levelselection.texture = (this.tex_levelselection[portion_no] as UnityEngine.Texture);
+		this.gui_levelselection.texture = this.tex_levelselection[portion_no];
 		// Shows bestscore for this level, a slash, then string_score, e.g. 120/300. string_score
 		// needs one entry per preview texture.
-		this.text_score.text = (RuntimeServices.op_Addition(RuntimeServices.op_Addition((System.Object)UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("bestscore", portion_no)), "/"), this.string_score[portion_no]) as String);
+		this.text_score.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("bestscore", portion_no)), "/"), this.string_score[portion_no]);
 		// This count is kept under unlocklevel, a key separate from Total_unlock_levels.
 		if (!UnityEngine.PlayerPrefs.HasKey("unlocklevel"))
 		{
@@ -155,8 +155,8 @@ public class arrow_levelselection : UnityEngine.MonoBehaviour
 			}
 		}
 		UnityEngine.PlayerPrefs.SetInt("currentlevel", portion_no);
-		this.gui_levelselection.texture = (this.tex_levelselection[portion_no] as UnityEngine.Texture);
-		this.text_score.text = (RuntimeServices.op_Addition(RuntimeServices.op_Addition((System.Object)UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("bestscore", portion_no)), "/"), this.string_score[portion_no]) as String);
+		this.gui_levelselection.texture = this.tex_levelselection[portion_no];
+		this.text_score.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("bestscore", portion_no)), "/"), this.string_score[portion_no]);
 		// Zero-based index against a count: with a count of 3, levels 0, 1 and 2 are open.
 		if (portion_no >= this.total_unlock_level)
 		{
@@ -192,7 +192,7 @@ public class arrow_levelselection : UnityEngine.MonoBehaviour
 
 	public virtual  System.Boolean IsMobile()
 	{
-		return (System.Boolean)(UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer);
+		return UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer;
 	}
 
 	public virtual  void  Main()

@@ -118,12 +118,12 @@ public class button : UnityEngine.MonoBehaviour
 		{
 			// timeScale is global and survives scene loads, so it is set back to 1 before leaving,
 			// or a paused game would load frozen.
-			UnityEngine.Time.timeScale = (float)1;
+			UnityEngine.Time.timeScale = 1;
 			UnityEngine.Application.LoadLevel("Mainmenu");
 		}
 		else if (j == sPause.Replay)
 		{
-			UnityEngine.Time.timeScale = (float)1;
+			UnityEngine.Time.timeScale = 1;
 			UnityEngine.Application.LoadLevel("playgame");
 		}
 		else if (j == sPause.Pause)
@@ -133,14 +133,14 @@ public class button : UnityEngine.MonoBehaviour
 			{
 				this.Play_window.active = false;
 				this.window_Pause.active = true;
-				UnityEngine.Time.timeScale = (float)0;
+				UnityEngine.Time.timeScale = 0;
 			}
 		}
 		else if (j == sPause.Resume)
 		{
 			this.Play_window.active = true;
 			this.window_Pause.active = false;
-			UnityEngine.Time.timeScale = (float)1;
+			UnityEngine.Time.timeScale = 1;
 		}
 		else if (j == sPause.Next)
 		{
@@ -148,7 +148,7 @@ public class button : UnityEngine.MonoBehaviour
 			this.Level_no = UnityEngine.PlayerPrefs.GetInt("currentlevel");
 			UnityEngine.PlayerPrefs.SetInt("currentlevel", this.Level_no + 1);
 			UnityEngine.Application.LoadLevel("playgame");
-			UnityEngine.Time.timeScale = (float)1;
+			UnityEngine.Time.timeScale = 1;
 		}
 	}
 

@@ -114,7 +114,7 @@ public class levelno : UnityEngine.MonoBehaviour
 
 	public virtual  System.Boolean IsMobile()
 	{
-		return (System.Boolean)(UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer);
+		return UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer;
 	}
 
 	public virtual  void  Main()
