@@ -41,7 +41,6 @@ public class TouchBall : MonoBehaviour
 		text_score.text=score+"";
 		text_target.text="Target : "+levelno_score[level_no];
 		bestscore=PlayerPrefs.GetInt("bestscore"+level_no);
-		int unlocklevels = PlayerPrefs.GetInt ("unlocklevel");
 
 		Debug.Log ("currentlevel :" + PlayerPrefs.GetInt ("currentlevel"));
 		// Only levels 0 to 3 switch on an object from bonusAndunBonus, so that array needs at

@@ -36,7 +36,6 @@ public class TouchBall1 : MonoBehaviour
 		text_score.text=score+"";
 		text_target.text="Target : "+levelno_score[level_no];
 		bestscore=PlayerPrefs.GetInt("bestscore"+level_no);
-		int unlocklevels = PlayerPrefs.GetInt ("unlocklevel");
 	}
 
 	void  Update () 

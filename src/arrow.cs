@@ -141,18 +141,17 @@ public class arrow : UnityEngine.MonoBehaviour
 		}
 		// After an out-animation ends, the slots are refilled while hidden and the matching
 		// in-animation starts; when that ends the state returns to idle.
-		Animation_status l = this.animation_Status;
-		if (l == Animation_status.idle)
+		if (this.animation_Status == Animation_status.idle)
 		{
 		}
-		else if (l == Animation_status.l_animation_in)
+		else if (this.animation_Status == Animation_status.l_animation_in)
 		{
 			if (!this._level_window.animation.IsPlaying("selection_l_in"))
 			{
 				this.animation_Status = Animation_status.idle;
 			}
 		}
-		else if (l == Animation_status.l_animation_out)
+		else if (this.animation_Status == Animation_status.l_animation_out)
 		{
 			if (!this._level_window.animation.IsPlaying("selection_l_out"))
 			{
@@ -179,14 +178,14 @@ public class arrow : UnityEngine.MonoBehaviour
 				this.animation_Status = Animation_status.l_animation_in;
 			}
 		}
-		else if (l == Animation_status.r_animation_in)
+		else if (this.animation_Status == Animation_status.r_animation_in)
 		{
 			if (!this._level_window.animation.IsPlaying("selection_r_in"))
 			{
 				this.animation_Status = Animation_status.idle;
 			}
 		}
-		else if (l == Animation_status.r_animation_out)
+		else if (this.animation_Status == Animation_status.r_animation_out)
 		{
 			if (!this._level_window.animation.IsPlaying("selection_r_out"))
 			{
@@ -249,8 +248,7 @@ public class arrow : UnityEngine.MonoBehaviour
 
 	public virtual  void  ActionUp()
 	{
-		Arrow j = this.btn;
-		if (j == Arrow.Next)
+		if (this.btn == Arrow.Next)
 		{
 			// Paging only happens while idle, and Next stops at page 4, so pages run 0 to 4 and
 			// portion_Texture needs five entries.
@@ -281,7 +279,7 @@ public class arrow : UnityEngine.MonoBehaviour
 				}
 			}
 		}
-		else if (j == Arrow.Back)
+		else if (this.btn == Arrow.Back)
 		{
 			// Back stops at page 0.
 			if (this.animation_Status == Animation_status.idle && portion_no != 0)

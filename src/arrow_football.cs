@@ -35,8 +35,6 @@ public class arrow_football : UnityEngine.MonoBehaviour
 
 	public UnityEngine.Texture2D[] football_texture;
 
-	private System.Int32 abc = default(System.Int32);
-
 	public UnityEngine.GUITexture gui_next = default(UnityEngine.GUITexture);
 
 	public UnityEngine.GUITexture gui_back = default(UnityEngine.GUITexture);
@@ -118,8 +116,7 @@ public class arrow_football : UnityEngine.MonoBehaviour
 
 	public virtual  void  ActionUp()
 	{
-		Arrows j = this.btn;
-		if (j == Arrows.Next)
+		if (this.btn == Arrows.Next)
 		{
 			// The index is kept within 0 to football_texture.Length - 1.
 			if (portion_no < this.football_texture.Length - 1)
@@ -127,7 +124,7 @@ public class arrow_football : UnityEngine.MonoBehaviour
 				portion_no++;
 			}
 		}
-		else if (j == Arrows.Back)
+		else if (this.btn == Arrows.Back)
 		{
 			if (portion_no > 0)
 			{

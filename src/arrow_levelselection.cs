@@ -45,8 +45,6 @@ public class arrow_levelselection : UnityEngine.MonoBehaviour
 
 	public UnityEngine.GameObject text_play = default(UnityEngine.GameObject);
 
-	private System.Int32 abc = default(System.Int32);
-
 	public UnityEngine.GUITexture gui_next = default(UnityEngine.GUITexture);
 
 	public UnityEngine.GUITexture gui_back = default(UnityEngine.GUITexture);
@@ -138,8 +136,7 @@ public class arrow_levelselection : UnityEngine.MonoBehaviour
 
 	public virtual  void  ActionUp()
 	{
-		Type_arrow j = this.btn;
-		if (j == Type_arrow.Next)
+		if (this.btn == Type_arrow.Next)
 		{
 			// The index is kept within 0 to tex_levelselection.Length - 1.
 			if (portion_no < this.tex_levelselection.Length - 1)
@@ -147,7 +144,7 @@ public class arrow_levelselection : UnityEngine.MonoBehaviour
 				portion_no++;
 			}
 		}
-		else if (j == Type_arrow.Back)
+		else if (this.btn == Type_arrow.Back)
 		{
 			if (portion_no > 0)
 			{

@@ -113,20 +113,19 @@ public class button : UnityEngine.MonoBehaviour
 
 	public virtual  void  ActionUp()
 	{
-		sPause j = this.btn;
-		if (j == sPause.Mainmenu)
+		if (this.btn == sPause.Mainmenu)
 		{
 			// timeScale is global and survives scene loads, so it is set back to 1 before leaving,
 			// or a paused game would load frozen.
 			UnityEngine.Time.timeScale = 1;
 			UnityEngine.Application.LoadLevel("Mainmenu");
 		}
-		else if (j == sPause.Replay)
+		else if (this.btn == sPause.Replay)
 		{
 			UnityEngine.Time.timeScale = 1;
 			UnityEngine.Application.LoadLevel("playgame");
 		}
-		else if (j == sPause.Pause)
+		else if (this.btn == sPause.Pause)
 		{
 			// Pausing is ignored once the game is over. timeScale 0 stops physics and scaled time.
 			if (!TouchBall.is_gameover)
@@ -136,13 +135,13 @@ public class button : UnityEngine.MonoBehaviour
 				UnityEngine.Time.timeScale = 0;
 			}
 		}
-		else if (j == sPause.Resume)
+		else if (this.btn == sPause.Resume)
 		{
 			this.Play_window.active = true;
 			this.window_Pause.active = false;
 			UnityEngine.Time.timeScale = 1;
 		}
-		else if (j == sPause.Next)
+		else if (this.btn == sPause.Next)
 		{
 			// Advances currentlevel by one; a missing key reads as 0, giving 1.
 			this.Level_no = UnityEngine.PlayerPrefs.GetInt("currentlevel");
