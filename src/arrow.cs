@@ -64,7 +64,7 @@ public class arrow : UnityEngine.MonoBehaviour
 
 	public Animation_status animation_Status = Animation_status.idle;
 
-	private System.Int32 abc = default(System.Int32);
+	private System.Int32 slot_no = default(System.Int32);
 
 	public virtual  void  Start()
 	{
@@ -118,18 +118,18 @@ public class arrow : UnityEngine.MonoBehaviour
 				System.Int32 j = 0;
 				while (j < UnityEngine.Input.touchCount)
 				{
-					UnityEngine.Touch k = UnityEngine.Input.GetTouch(j);
+					UnityEngine.Touch touch = UnityEngine.Input.GetTouch(j);
 					// A touch that begins on the button highlights it and plays the click; any
 					// release restores the normal texture, but only a release over the button
 					// acts.
-					if (k.phase == UnityEngine.TouchPhase.Began && this.guiTexture.HitTest(k.position))
+					if (touch.phase == UnityEngine.TouchPhase.Began && this.guiTexture.HitTest(touch.position))
 					{
 						this.guiTexture.texture = this.selectr_texture;
 						this.play_btn_sound();
 					}
-					if (k.phase == UnityEngine.TouchPhase.Ended)
+					if (touch.phase == UnityEngine.TouchPhase.Ended)
 					{
-						if (this.guiTexture.HitTest(k.position))
+						if (this.guiTexture.HitTest(touch.position))
 						{
 							this.ActionUp();
 						}
@@ -155,24 +155,24 @@ public class arrow : UnityEngine.MonoBehaviour
 		{
 			if (!this._level_window.animation.IsPlaying("selection_l_out"))
 			{
-				this.abc = 0;
-				while (this.abc < this.levelno_gui.Length)
+				this.slot_no = 0;
+				while (this.slot_no < this.levelno_gui.Length)
 				{
-					this.levelno_gui[this.abc].text = RuntimeServices.op_Addition(string.Empty, this.abc + 1 + portion_no * this.levelno_gui.Length);
-					this.star_gui[this.abc].texture = this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", this.abc + 1 + portion_no * this.levelno_gui.Length))];
-					if (portion_no * this.levelno_gui.Length + this.abc >= total_level_unlock)
+					this.levelno_gui[this.slot_no].text = RuntimeServices.op_Addition(string.Empty, this.slot_no + 1 + portion_no * this.levelno_gui.Length);
+					this.star_gui[this.slot_no].texture = this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", this.slot_no + 1 + portion_no * this.levelno_gui.Length))];
+					if (portion_no * this.levelno_gui.Length + this.slot_no >= total_level_unlock)
 					{
-						this.lock_[this.abc].active = true;
-						this.levelno_gui[this.abc].gameObject.active = false;
+						this.lock_[this.slot_no].active = true;
+						this.levelno_gui[this.slot_no].gameObject.active = false;
 						// Locked slots also lose their number text.
-						this.levelno_gui[this.abc].text = string.Empty;
+						this.levelno_gui[this.slot_no].text = string.Empty;
 					}
 					else
 					{
-						this.lock_[this.abc].active = false;
-						this.levelno_gui[this.abc].gameObject.active = true;
+						this.lock_[this.slot_no].active = false;
+						this.levelno_gui[this.slot_no].gameObject.active = true;
 					}
-					this.abc++;
+					this.slot_no++;
 				}
 				this._level_window.animation.Play("selection_l_in");
 				this.animation_Status = Animation_status.l_animation_in;
@@ -189,23 +189,23 @@ public class arrow : UnityEngine.MonoBehaviour
 		{
 			if (!this._level_window.animation.IsPlaying("selection_r_out"))
 			{
-				this.abc = 0;
-				while (this.abc < this.levelno_gui.Length)
+				this.slot_no = 0;
+				while (this.slot_no < this.levelno_gui.Length)
 				{
-					this.levelno_gui[this.abc].text = RuntimeServices.op_Addition(string.Empty, this.abc + 1 + portion_no * this.levelno_gui.Length);
-					this.star_gui[this.abc].texture = this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", this.abc + 1 + portion_no * this.levelno_gui.Length))];
-					if (portion_no * this.levelno_gui.Length + this.abc >= total_level_unlock)
+					this.levelno_gui[this.slot_no].text = RuntimeServices.op_Addition(string.Empty, this.slot_no + 1 + portion_no * this.levelno_gui.Length);
+					this.star_gui[this.slot_no].texture = this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", this.slot_no + 1 + portion_no * this.levelno_gui.Length))];
+					if (portion_no * this.levelno_gui.Length + this.slot_no >= total_level_unlock)
 					{
-						this.lock_[this.abc].active = true;
-						this.levelno_gui[this.abc].gameObject.active = false;
-						this.levelno_gui[this.abc].text = string.Empty;
+						this.lock_[this.slot_no].active = true;
+						this.levelno_gui[this.slot_no].gameObject.active = false;
+						this.levelno_gui[this.slot_no].text = string.Empty;
 					}
 					else
 					{
-						this.lock_[this.abc].active = false;
-						this.levelno_gui[this.abc].gameObject.active = true;
+						this.lock_[this.slot_no].active = false;
+						this.levelno_gui[this.slot_no].gameObject.active = true;
 					}
-					this.abc++;
+					this.slot_no++;
 				}
 				this._level_window.animation.Play("selection_r_in");
 				this.animation_Status = Animation_status.r_animation_in;
@@ -259,23 +259,23 @@ public class arrow : UnityEngine.MonoBehaviour
 					portion_no++;
 				}
 				this.Portion_gui.texture = this.portion_Texture[portion_no];
-				this.abc = 0;
-				while (this.abc < this.levelno_gui.Length)
+				this.slot_no = 0;
+				while (this.slot_no < this.levelno_gui.Length)
 				{
-					this.levelno_gui[this.abc].text = RuntimeServices.op_Addition(string.Empty, this.abc + 1 + portion_no * this.levelno_gui.Length);
-					this.star_gui[this.abc].texture = this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", this.abc + 1 + portion_no * this.levelno_gui.Length))];
-					if (portion_no * this.levelno_gui.Length + this.abc >= total_level_unlock)
+					this.levelno_gui[this.slot_no].text = RuntimeServices.op_Addition(string.Empty, this.slot_no + 1 + portion_no * this.levelno_gui.Length);
+					this.star_gui[this.slot_no].texture = this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", this.slot_no + 1 + portion_no * this.levelno_gui.Length))];
+					if (portion_no * this.levelno_gui.Length + this.slot_no >= total_level_unlock)
 					{
-						this.lock_[this.abc].active = true;
-						this.levelno_gui[this.abc].gameObject.active = false;
-						this.levelno_gui[this.abc].text = string.Empty;
+						this.lock_[this.slot_no].active = true;
+						this.levelno_gui[this.slot_no].gameObject.active = false;
+						this.levelno_gui[this.slot_no].text = string.Empty;
 					}
 					else
 					{
-						this.lock_[this.abc].active = false;
-						this.levelno_gui[this.abc].gameObject.active = true;
+						this.lock_[this.slot_no].active = false;
+						this.levelno_gui[this.slot_no].gameObject.active = true;
 					}
-					this.abc++;
+					this.slot_no++;
 				}
 			}
 		}
@@ -289,23 +289,23 @@ public class arrow : UnityEngine.MonoBehaviour
 					portion_no--;
 				}
 				this.Portion_gui.texture = this.portion_Texture[portion_no];
-				this.abc = 0;
-				while (this.abc < this.levelno_gui.Length)
+				this.slot_no = 0;
+				while (this.slot_no < this.levelno_gui.Length)
 				{
-					this.levelno_gui[this.abc].text = RuntimeServices.op_Addition(string.Empty, this.abc + 1 + portion_no * this.levelno_gui.Length);
-					this.star_gui[this.abc].texture = this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", this.abc + 1 + portion_no * this.levelno_gui.Length))];
-					if (portion_no * this.levelno_gui.Length + this.abc >= total_level_unlock)
+					this.levelno_gui[this.slot_no].text = RuntimeServices.op_Addition(string.Empty, this.slot_no + 1 + portion_no * this.levelno_gui.Length);
+					this.star_gui[this.slot_no].texture = this.star_Texture[UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelStars", this.slot_no + 1 + portion_no * this.levelno_gui.Length))];
+					if (portion_no * this.levelno_gui.Length + this.slot_no >= total_level_unlock)
 					{
-						this.lock_[this.abc].active = true;
-						this.levelno_gui[this.abc].gameObject.active = false;
-						this.levelno_gui[this.abc].text = string.Empty;
+						this.lock_[this.slot_no].active = true;
+						this.levelno_gui[this.slot_no].gameObject.active = false;
+						this.levelno_gui[this.slot_no].text = string.Empty;
 					}
 					else
 					{
-						this.lock_[this.abc].active = false;
-						this.levelno_gui[this.abc].gameObject.active = true;
+						this.lock_[this.slot_no].active = false;
+						this.levelno_gui[this.slot_no].gameObject.active = true;
 					}
-					this.abc++;
+					this.slot_no++;
 				}
 			}
 		}

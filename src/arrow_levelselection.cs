@@ -84,15 +84,15 @@ public class arrow_levelselection : UnityEngine.MonoBehaviour
 				System.Int32 j = 0;
 				while (j < UnityEngine.Input.touchCount)
 				{
-					UnityEngine.Touch k = UnityEngine.Input.GetTouch(j);
-					if (k.phase == UnityEngine.TouchPhase.Began && this.guiTexture.HitTest(k.position))
+					UnityEngine.Touch touch = UnityEngine.Input.GetTouch(j);
+					if (touch.phase == UnityEngine.TouchPhase.Began && this.guiTexture.HitTest(touch.position))
 					{
 						this.guiTexture.texture = this.selectr_texture;
 						this.play_btn_sound();
 					}
-					if (k.phase == UnityEngine.TouchPhase.Ended)
+					if (touch.phase == UnityEngine.TouchPhase.Ended)
 					{
-						if (this.guiTexture.HitTest(k.position))
+						if (this.guiTexture.HitTest(touch.position))
 						{
 							this.ActionUp();
 						}

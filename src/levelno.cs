@@ -50,15 +50,15 @@ public class levelno : UnityEngine.MonoBehaviour
 				System.Int32 j = 0;
 				while (j < UnityEngine.Input.touchCount)
 				{
-					UnityEngine.Touch k = UnityEngine.Input.GetTouch(j);
-					if (k.phase == UnityEngine.TouchPhase.Began && this.guiTexture.HitTest(k.position) && this.g + arrow.portion_no * 16 <= total_level_unlock)
+					UnityEngine.Touch touch = UnityEngine.Input.GetTouch(j);
+					if (touch.phase == UnityEngine.TouchPhase.Began && this.guiTexture.HitTest(touch.position) && this.g + arrow.portion_no * 16 <= total_level_unlock)
 					{
 						this.btn_gui.texture = this.selectr_texture;
 						this.play_btn_sound();
 					}
-					if (k.phase == UnityEngine.TouchPhase.Ended && this.g + arrow.portion_no * 16 <= total_level_unlock)
+					if (touch.phase == UnityEngine.TouchPhase.Ended && this.g + arrow.portion_no * 16 <= total_level_unlock)
 					{
-						if (this.guiTexture.HitTest(k.position))
+						if (this.guiTexture.HitTest(touch.position))
 						{
 						}
 						this.btn_gui.texture = this.normal_texture;

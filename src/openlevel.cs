@@ -24,14 +24,14 @@ public class openlevel : UnityEngine.MonoBehaviour
 				System.Int32 j = 0;
 				while (j < UnityEngine.Input.touchCount)
 				{
-					UnityEngine.Touch k = UnityEngine.Input.GetTouch(j);
+					UnityEngine.Touch touch = UnityEngine.Input.GetTouch(j);
 					// Touch loads playgame when the press begins, without the interstitial; mouse
 					// loads on release.
-					if (k.phase == UnityEngine.TouchPhase.Began && this.guiTexture.HitTest(k.position) && !is_level_lock)
+					if (touch.phase == UnityEngine.TouchPhase.Began && this.guiTexture.HitTest(touch.position) && !is_level_lock)
 					{
 						UnityEngine.Application.LoadLevel("playgame");
 					}
-					if (k.phase == UnityEngine.TouchPhase.Ended)
+					if (touch.phase == UnityEngine.TouchPhase.Ended)
 					{
 					}
 					j++;
